@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class scoreControl : MonoBehaviour {
+	public Image[] scoreImg;
+	public Sprite[] angka;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	public void changeScore(int score){
+		string money=score.ToString();
+		// Digits fill from the lowest: image 0 shows the ones digit; extra images are hidden.
+		for (int i=0;i<scoreImg.Length;i++) {
+	
+			if(i<money.Length){
+				scoreImg[i].enabled=true;
+				// The score must be non-negative, since a minus sign would fail int.Parse.
+				scoreImg[i].sprite = angka[(int.Parse(money.Substring(money.Length-i-1,1)))];
+			}else{
+				scoreImg[i].enabled=false;
+			}
+		}
+	}
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using GooglePlayGames;
+using GooglePlayGames.BasicApi;
+using DG.Tweening;
+
+public class splash : MonoBehaviour {
+	private int wakwaw;
+	private float ct;
+	// Use this for initialization
+	void Start () {
+		// Play Games must be activated before Social calls reach it; the result is only logged.
+		PlayGamesPlatform.Activate();
+		Social.localUser.Authenticate((bool success) => {
+			if(success){
+				Debug.Log("sukses");
+			}else{
+				Debug.Log("gagal");
+			}
+		});
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(wakwaw==0){
+			ct+=Time.deltaTime*1;
+			// After 2 seconds the daily reward scene loads; wakwaw stops repeated loads.
+			if(ct>=2){
+				Fader.Instance.FadeIn(1f).LoadLevel ("dailyreward").FadeOut (1f);
+				wakwaw=1;
+			}
+		}
+	}
+}
