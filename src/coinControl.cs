@@ -1,5 +1,4 @@
 using UnityEngine;
-using VacuumShaders.CurvedWorld.Example;
 using UnityEngine.UI;
 
 public class coinControl : MonoBehaviour

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using GooglePlayGames;
-using GooglePlayGames.BasicApi;
 using GoogleMobileAds.Api;
 using UnityEngine.Advertisements;
 using UnityEngine.Analytics;

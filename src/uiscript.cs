@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
 using GooglePlayGames;
-using GooglePlayGames.BasicApi;
 using UnityEngine.Analytics;
 using DG.Tweening;
 
