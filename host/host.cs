@@ -45,6 +45,7 @@ public static class host {
 		while (!engine.quit && (line = Console.ReadLine ()) != null) {
 			command (line);
 		}
+		PlayerPrefs.Save ();
 		return 0;
 	}
 

@@ -377,7 +377,8 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// Kept in memory, and in a file between runs once the host opens one, as the phone keeps them.
+	/// Kept in memory, and in a file between runs once the host opens one: read at the start, written
+	/// by Save when the host ends, as Unity does on quitting.
 	/// </summary>
 	public static class PlayerPrefs {
 		public static SortedDictionary<string, object> all = new SortedDictionary<string, object> ();
@@ -404,17 +405,14 @@ namespace UnityEngine {
 
 		public static void SetInt (string key, int value) {
 			all [key] = value;
-			Save ();
 		}
 
 		public static void SetString (string key, string value) {
 			all [key] = value;
-			Save ();
 		}
 
 		public static void DeleteAll () {
 			all.Clear ();
-			Save ();
 		}
 
 		public static void Save () {
