@@ -47,8 +47,12 @@ namespace DG.Tweening {
 				fixedStart = true;
 			}
 			float t = Math.Min (1f, (time - delay) / duration);
-			Vector3 jolt = shake * (UnityEngine.Random.Range (-1f, 1f) * (1 - t));
-			set (from + (to - from) * t + jolt);
+			Vector3 value = from + (to - from) * t;
+			if (!shake.Equals (Vector3.zero)) {
+				// A shake jolts around its path, less as it ends.
+				value = value + shake * (UnityEngine.Random.Range (-1f, 1f) * (1 - t));
+			}
+			set (value);
 			if (lookAt.HasValue) {
 				target.LookAt (lookAt.Value);
 			}
