@@ -38,6 +38,15 @@ public static class host {
 	// Placeholders that the scenes hold hidden until the scripts show them.
 	static readonly string[] hidden = { "dailynya", "dapetcoin", "menuScript.fbshare", "jari", "akhiran", "txtalreadyhave", "playbt", "goUI", "tut1", "tut2", "tut3" };
 
+	// The placeholders of this scene made from that list.
+	static readonly HashSet<GameObject> panels = new HashSet<GameObject> ();
+
+	// Buttons that the scripts guard only by turning them off or hiding them: a tap of the method
+	// does nothing while its button is off.
+	static readonly Dictionary<string, string> guards = new Dictionary<string, string> {
+		{ "buyButton", "btnBuy" }, { "push", "tombol" }, { "facebookbutton", "fbshare" }, { "videoads", "vidads" },
+	};
+
 	static int Main (string[] args) {
 		PlayerPrefs.Open (args.Length > 0 ? args [0] : "playerprefs.txt");
 		open ("splash");
@@ -57,6 +66,7 @@ public static class host {
 
 	static void load (string name) {
 		Console.WriteLine ("scene " + name);
+		panels.Clear ();
 		var scripts = new List<Component> ();
 		foreach (var (objectName, types) in scenes [name]) {
 			var g = new GameObject (objectName);
@@ -73,6 +83,15 @@ public static class host {
 		scripts.ForEach (fill);
 		foreach (busScript bus in scripts.OfType<busScript> ()) {
 			bus.telolet1.transform.position = player.transform.position + new Vector3 (0, 0, 6);
+			// The video offers sit in the game-over panel.
+			foreach (GameObject offer in new[] { bus.vidads, bus.earnlive, bus.earncoin }) {
+				offer.transform.parent = bus.goUI.transform;
+			}
+		}
+		if (name == "Shop") {
+			// The wheels that muterban turns.
+			new GameObject ("ban1").transform.parent = GameObject.Find ("muterban").transform;
+			new GameObject ("ban2").transform.parent = GameObject.Find ("muterban").transform;
 		}
 	}
 
@@ -110,6 +129,9 @@ public static class host {
 		var g = new GameObject (name);
 		g.transform.parent = holder;
 		g.SetActive (!hide);
+		if (hide) {
+			panels.Add (g);
+		}
 		if (type == typeof (GameObject)) {
 			return g;
 		}
@@ -137,6 +159,10 @@ public static class host {
 				Console.WriteLine ("no script here has " + w [1]);
 				break;
 			}
+			if (off (script, w [1])) {
+				Console.WriteLine (guards [w [1]] + " is off");
+				break;
+			}
 			engine.call (script, w [1]);
 			engine.step (step);
 			break;
@@ -156,6 +182,7 @@ public static class host {
 			}
 			break;
 		case "look":
+			engine.wake ();
 			look ();
 			break;
 		default:
@@ -181,16 +208,30 @@ public static class host {
 		engine.mouseUp = false;
 	}
 
+	static bool off (MonoBehaviour script, string method) {
+		if (!guards.TryGetValue (method, out string field)) {
+			return false;
+		}
+		object button = script.GetType ().GetField (field).GetValue (script);
+		return button is Button b ? !b.interactable || !b.gameObject.activeInHierarchy : !((GameObject)button).activeInHierarchy;
+	}
+
 	static GameObject named (string name) {
 		return engine.scene.Find (g => g.name == name) ?? new GameObject (name);
 	}
 
 	/// <summary>
-	/// What the screen holds: each active object's Text, each active Image with its sprite's name,
-	/// and the PlayerPrefs.
+	/// What the screen holds: each panel that a script has shown and what is inside it, each active
+	/// object's Text, each active Image with its sprite's name, and the PlayerPrefs.
 	/// </summary>
 	static void look () {
 		foreach (GameObject g in engine.scene.Where (g => g.activeInHierarchy)) {
+			for (Transform t = g.transform; t != null; t = t.parent) {
+				if (panels.Contains (t.gameObject)) {
+					Console.WriteLine ("shown " + g.name);
+					break;
+				}
+			}
 			foreach (Text t in g.GetComponents<Text> ().Where (t => t.enabled)) {
 				Console.WriteLine ("text " + g.name + ": " + t.text);
 			}

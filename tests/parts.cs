@@ -64,14 +64,10 @@ public class parts : play {
 	[Fact]
 	public void scene_props_turn_face_the_player_and_follow_the_button () {
 		Transform wheels = open<muterban> ("Shop").transform;
-		new GameObject ("ban1").transform.parent = wheels;
-		new GameObject ("ban2").transform.parent = wheels;
 		shopScript shop = find<shopScript> ();
 		shop.button [0].transform.position = new Vector3 (1, 2, 3);
 		run ("wait 1");
-		foreach (Transform ban in wheels) {
-			Assert.Equal (100, ban.eulerAngles.z, 3);
-		}
+		Assert.Equal (new[] { 100f, 100f }, wheels.Cast<Transform> ().Select (ban => ban.eulerAngles.z));
 		Vector3 screen = Camera.main.WorldToScreenPoint (shop.button [0].transform.position);
 		Assert.Equal (screen.y, shop.bus [0].transform.position.y);
 		Assert.Equal (screen.z, shop.bus [0].transform.position.z);

@@ -125,9 +125,13 @@ public class screens : play {
 	[Fact]
 	public void lottery_is_off_below_100_coins_and_refunds_50_for_an_owned_bus () {
 		PlayerPrefs.SetInt ("teloletCoin", 99);
-		gachaScript gacha = open<gachaScript> ("gacha", "wait 0.01");
+		PlayerPrefs.SetInt ("selectBus", 3);
+		gachaScript gacha = open<gachaScript> ("gacha", "wait 0.01", "tap buyButton", "wait 1");
 		Assert.False (gacha.btnBuy.interactable);
 		Assert.False (gacha.jari.activeSelf);
+		Assert.Equal (99, coins);
+		Assert.Equal (3, PlayerPrefs.GetInt ("selectBus"));
+		sees ("btnBuy is off");
 		for (int i = 0; i < 20; i++) {
 			PlayerPrefs.SetInt ("bus" + i, 1);
 		}

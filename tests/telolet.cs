@@ -168,7 +168,8 @@ public class telolet : play {
 		run ("tap videoads");
 		Assert.False (bus.goUI.activeSelf);
 		float z = bus.transform.position.z;
-		run ("wait 1");
+		run ("tap videoads", "wait 1");
+		Assert.Single (printed.ToString ().Split ("Advertisement rewardedVideo Finished").Skip (1));
 		Assert.Equal (z + 1, bus.transform.position.z, 3);
 		run ("hit Player obs1", "wait 2");
 		Assert.True (bus.earncoin.activeSelf);
