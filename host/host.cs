@@ -90,8 +90,9 @@ public static class host {
 		}
 		if (name == "Shop") {
 			// The wheels that muterban turns.
-			new GameObject ("ban1").transform.parent = GameObject.Find ("muterban").transform;
-			new GameObject ("ban2").transform.parent = GameObject.Find ("muterban").transform;
+			Transform wheels = GameObject.Find ("muterban").transform;
+			new GameObject ("ban1").transform.parent = wheels;
+			new GameObject ("ban2").transform.parent = wheels;
 		}
 	}
 
@@ -144,6 +145,8 @@ public static class host {
 
 	public static void command (string line) {
 		string[] w = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
+		// A scene that has just loaded starts before any input or look, as in Unity.
+		engine.wake ();
 		switch (w.Length == 0 ? "" : w [0]) {
 		case "":
 			break;
@@ -153,7 +156,6 @@ public static class host {
 			}
 			break;
 		case "tap":
-			engine.wake ();
 			MonoBehaviour script = engine.scene.SelectMany (g => g.GetComponents<MonoBehaviour> ()).FirstOrDefault (s => s.GetType ().GetMethod (w [1], Type.EmptyTypes) != null);
 			if (script == null) {
 				Console.WriteLine ("no script here has " + w [1]);
@@ -175,14 +177,12 @@ public static class host {
 			swipe (w [1]);
 			break;
 		case "hit":
-			engine.wake ();
 			Collider other = named (w [2]).GetComponent<Collider> ();
 			foreach (MonoBehaviour s in named (w [1]).GetComponents<MonoBehaviour> ()) {
 				engine.call (s, "OnTriggerEnter", other);
 			}
 			break;
 		case "look":
-			engine.wake ();
 			look ();
 			break;
 		default:

@@ -64,4 +64,8 @@ public abstract class play : IDisposable {
 	protected void sees (params string[] lines) {
 		Assert.All (lines, line => Assert.Contains (line, printed.ToString ()));
 	}
+
+	protected int times (string line) {
+		return printed.ToString ().Split (line).Length - 1;
+	}
 }

@@ -168,7 +168,7 @@ public class screens : play {
 		open<uiscript> ("PlayScene2", "wait 2", "tap facebookbutton", "tap leaderButton", "tap playButton");
 		Assert.Equal (50, coins);
 		sees ("Score+%3A2&", "ShowLeaderboardUI YOUR_SPEED_LEADERBOARD_ID");
-		Assert.Equal (2, printed.ToString ().Split ("scene PlayScene2").Length - 1);
+		Assert.Equal (2, times ("scene PlayScene2"));
 		open<uiscript> ("PlayScene", "tap gachaButton");
 		Assert.Equal ("gacha", scene);
 	}

@@ -169,7 +169,7 @@ public class telolet : play {
 		Assert.False (bus.goUI.activeSelf);
 		float z = bus.transform.position.z;
 		run ("tap videoads", "wait 1");
-		Assert.Single (printed.ToString ().Split ("Advertisement rewardedVideo Finished").Skip (1));
+		Assert.Equal (1, times ("Advertisement rewardedVideo Finished"));
 		Assert.Equal (z + 1, bus.transform.position.z, 3);
 		run ("hit Player obs1", "wait 2");
 		Assert.True (bus.earncoin.activeSelf);
