@@ -702,8 +702,9 @@ public class busScript : MonoBehaviour {
 		Debug.Log ("swipe = " + sDir);
 		int sdir = (int)sDir;
 		Debug.Log (sdir);
-		// enumSwipe values 1..4 match the values Random.Range(1, 5) puts in petunjuk.
-		if (petunjuk [swiper] == sdir) {
+		// enumSwipe values 1..4 match the values Random.Range(1, 5) puts in petunjuk. A swipe after
+		// every arrow is done counts as a miss.
+		if (swiper < arrowCount && petunjuk [swiper] == sdir) {
 			// In model 1, once the first arrow is right, the remaining ones switch to sprite 11
 			// and are hidden, so the rest must be played from memory.
 			if (arrowModel == 1) {

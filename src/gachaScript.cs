@@ -66,9 +66,7 @@ public class gachaScript : MonoBehaviour {
 		case 1:
 			break;
 		case 2:
-			// GetKey here fires every frame the key is held, unlike GetKeyDown in state 0;
-			// udahpencet keeps the load to one.
-			if (Input.GetKey(KeyCode.Escape))
+			if (Input.GetKeyDown(KeyCode.Escape))
 			{
 				GetComponent<AudioSource>().PlayOneShot(a);
 				if(udahpencet==0){

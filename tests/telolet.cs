@@ -93,6 +93,27 @@ public class telolet : play {
 	}
 
 	[Fact]
+	public void a_swipe_after_the_last_arrow_is_a_miss_even_where_a_longer_sequence_was () {
+		tutorial ();
+		bus.score = 60;
+		run ("hit Player teloletcol");
+		for (int i = 0; i < shown (); i++) {
+			run (right (i));
+		}
+		run ("tap pencetKlakson");
+		bus.score = 0;
+		run ("hit Player teloletcol");
+		int count = shown ();
+		for (int i = 0; i < count; i++) {
+			run (right (i));
+		}
+		run (right (count));
+		Assert.Equal (count, bus.score);
+		Assert.Equal ("imageHolder[9]", bus.klakson.sprite.name);
+		Assert.Equal ("imageHolder[" + bus.petunjuk [0] + "]", sprite (0));
+	}
+
+	[Fact]
 	public void memory_mode_hides_the_arrows_after_the_first () {
 		tutorial ();
 		bus.score = 100;
