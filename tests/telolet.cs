@@ -37,6 +37,17 @@ public class telolet : play {
 		return bus.arrowUI [arrow].sprite.name;
 	}
 
+	/// <summary>
+	/// Swipes every shown arrow right; gives how many there were.
+	/// </summary>
+	int answer () {
+		int count = shown ();
+		for (int i = 0; i < count; i++) {
+			run (right (i));
+		}
+		return count;
+	}
+
 	[Fact]
 	public void intro_then_tutorial_takes_right_then_up_and_the_horn () {
 		PlayerPrefs.SetInt ("teloletCoin", 7);
@@ -81,9 +92,7 @@ public class telolet : play {
 		run ("tap pencetKlakson");
 		Assert.Equal ("imageHolder[" + bus.petunjuk [0] + "]", sprite (0));
 		Assert.Equal (count, shown ());
-		for (int i = 0; i < count; i++) {
-			run (right (i));
-		}
+		answer ();
 		Assert.Equal ("imageHolder[10]", bus.klakson.sprite.name);
 		run ("tap pencetKlakson");
 		Assert.Equal (0, shown ());
@@ -97,16 +106,11 @@ public class telolet : play {
 		tutorial ();
 		bus.score = 60;
 		run ("hit Player teloletcol");
-		for (int i = 0; i < shown (); i++) {
-			run (right (i));
-		}
+		answer ();
 		run ("tap pencetKlakson");
 		bus.score = 0;
 		run ("hit Player teloletcol");
-		int count = shown ();
-		for (int i = 0; i < count; i++) {
-			run (right (i));
-		}
+		int count = answer ();
 		run (right (count));
 		Assert.Equal (count, bus.score);
 		Assert.Equal ("imageHolder[9]", bus.klakson.sprite.name);
