@@ -4,7 +4,7 @@ using GooglePlayGames;
 using DG.Tweening;
 
 public class splash : MonoBehaviour {
-	private int wakwaw;
+	private int udahload;
 	private float ct;
 	// Use this for initialization
 	void Start () {
@@ -21,12 +21,12 @@ public class splash : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(wakwaw==0){
+		if(udahload==0){
 			ct+=Time.deltaTime*1;
-			// After 2 seconds the daily reward scene loads; wakwaw stops repeated loads.
+			// After 2 seconds the daily reward scene loads; udahload stops repeated loads.
 			if(ct>=2){
 				Fader.Instance.FadeIn(1f).LoadLevel ("dailyreward").FadeOut (1f);
-				wakwaw=1;
+				udahload=1;
 			}
 		}
 	}
