@@ -364,7 +364,7 @@ public class busScript : MonoBehaviour {
 					// Moving goState to 1 makes this block run once per crash. That means one
 					// score report, one interstitial and one increment of mati.
 					goState = goState + 1;
-					Social.ReportScore ((long)score, "LEADERBOARD_ID_PLACEHOLDER", 
+					Social.ReportScore (score, "LEADERBOARD_ID_PLACEHOLDER", 
 						(bool success) => {
 							return;
 						});
