@@ -633,7 +633,7 @@ public class busScript : MonoBehaviour {
 				secondPressPos = new Vector2(t.position.x, t.position.y);
 
 				//buat vektor menggunakan posisi awal dengan posisi akhir
-				currentSwipe = new Vector3(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+				currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
 
 				//Normalisasi, ubah posisi menjadi rantang angka 0-1
 				currentSwipe.Normalize();
