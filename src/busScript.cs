@@ -855,11 +855,11 @@ public class busScript : MonoBehaviour {
 				playState = enumState.play;
 				pushPart.Play ();
 
-				int samplinak = Random.Range (0, 5);
-				adio.PlayOneShot (adioClip [samplinak]);
+				int ran = Random.Range (0, 5);
+				adio.PlayOneShot (adioClip [ran]);
 
-				samplinak = Random.Range (0, 3);
-				senang.clip = senangClip [samplinak];
+				ran = Random.Range (0, 3);
+				senang.clip = senangClip [ran];
 				senang.PlayDelayed (1f);
 
 				honkCounter = honkCounter + 1;
@@ -950,11 +950,11 @@ public class busScript : MonoBehaviour {
 				// "teloletcol" instead of "tutorial".
 				isTutorial = false;
 
-				int samplinak = Random.Range (0, 5);
-				adio.PlayOneShot (adioClip [samplinak]);
+				int ran = Random.Range (0, 5);
+				adio.PlayOneShot (adioClip [ran]);
 
-				samplinak = Random.Range (0, 3);
-				senang.clip = senangClip [samplinak];
+				ran = Random.Range (0, 3);
+				senang.clip = senangClip [ran];
 				senang.PlayDelayed (1f);
 			}
 		}
