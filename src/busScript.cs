@@ -1152,8 +1152,8 @@ public class busScript : MonoBehaviour {
 			// MouseSwipe.
 			arrowCount = 2;
 
-			petunjuk[0] = 4;
-			petunjuk [1] = 1;
+			petunjuk[0] = (int)enumSwipe.right;
+			petunjuk [1] = (int)enumSwipe.up;
 
 			for (int i = 0; i < arrowUI.Length; i++) {
 				if (i < arrowCount) {
