@@ -102,11 +102,11 @@ public class gachaScript : MonoBehaviour {
 		btnBuy.gameObject.SetActive (false);
 		ran = UnityEngine.Random.Range (0, 100);
 		if(ran>=45){
-			dapet=tingkat1[(UnityEngine.Random.Range(0,(tingkat1.Length)))];
+			dapet=tingkat1[UnityEngine.Random.Range(0,tingkat1.Length)];
 		}else if(ran>=10){
-			dapet=tingkat2[(UnityEngine.Random.Range(0,(tingkat2.Length)))];
+			dapet=tingkat2[UnityEngine.Random.Range(0,tingkat2.Length)];
 		}else{
-			dapet=tingkat3[(UnityEngine.Random.Range(0,(tingkat3.Length)))];
+			dapet=tingkat3[UnityEngine.Random.Range(0,tingkat3.Length)];
 		}
 		Analytics.CustomEvent("Gacha", new Dictionary<string, object>
 		                      {
