@@ -298,10 +298,6 @@ namespace UnityEngine {
 				y /= length;
 			}
 		}
-
-		public static implicit operator Vector2 (Vector3 v) {
-			return new Vector2 (v.x, v.y);
-		}
 	}
 
 	public struct Vector3 {
@@ -436,10 +432,6 @@ namespace UnityEngine {
 		public static Touch[] touches = new Touch[0];
 
 		public static bool GetKeyDown (KeyCode key) {
-			return engine.keys.Contains (key);
-		}
-
-		public static bool GetKey (KeyCode key) {
 			return engine.keys.Contains (key);
 		}
 
